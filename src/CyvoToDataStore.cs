@@ -1,4 +1,3 @@
-using CyvoTo.Properties;
 using Newtonsoft.Json;
 using System;
 using System.Collections.ObjectModel;
@@ -44,7 +43,7 @@ namespace CyvoTo.Helpers
 					},
 				};
                 vm.Version = PackageVersion;
-                // The defaults must be written before line 50, which always reads the file back.
+                // The defaults must be written before the read below, which always reads the file back.
                 StoreViewModel(vm);
 			}
 			string jsonString = File.ReadAllText(path);

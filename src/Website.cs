@@ -1,0 +1,8 @@
+namespace CyvoTo
+{
+	public class Website
+	{
+		public string Uri { get; set; }
+		public bool Selected { get; set; }
+	}
+}
