@@ -36,7 +36,7 @@ namespace CyvoTo.Helpers
 			// up.
 			if (dir.EndsWith("CyvoTo\\"))
 			{
-				dir = dir.Replace("CyvoTo\\", "");
+				dir = dir.Substring(0, dir.Length - "CyvoTo\\".Length);
 			}
 			string manifest = dir + "AppxManifest.xml";
 
