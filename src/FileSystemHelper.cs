@@ -10,7 +10,7 @@ namespace CyvoTo.Helpers
 	{
 		public static string GetLocalAppDataDirPath()
 		{
-			string result = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), $"CyvoTo");
+			string result = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "CyvoTo");
 			if (!Directory.Exists(result))
 			{
 				Directory.CreateDirectory(result);
